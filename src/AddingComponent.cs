@@ -9,6 +9,7 @@ public class AddingComponent : MonoBehaviour
    public bool add;
     void Awake()
     {
+        if(add) LightAdder();
     }
    void LightAdder()
    {

@@ -47,9 +47,8 @@ public class SpeedChanger : MonoBehaviour
         if (other.CompareTag("speedChanger") && once)
         {
             once = false;
-            // Reads index+1 after increment, so arrays of length n run out of range once index
-            // reaches n-2.
-            if (index < Speed_MIN_VAL.Length)
+            // Reads index+1 after increment, so stepping stops when the next pair is the last one.
+            if (index < Speed_MIN_VAL.Length - 2)
             {
                 index++;
                 GameManager.NXT_speedLimit_Min = Speed_MIN_VAL[index + 1];

@@ -9,6 +9,7 @@ public class Wire : MonoBehaviour
     public GameObject Train_Wires;
     public static Wire instance;
     private float speedmul;
+    float offset;
     [HideInInspector]
     public Vector3 lastpos;
     [HideInInspector]
@@ -40,9 +41,8 @@ public class Wire : MonoBehaviour
         // GameManager.speed scales the scroll rate, so the wires appear to move faster as the
         // train speeds up.
         speedmul=GameManager.speed;
-        // The offset is recomputed from this frame's deltaTime alone, not accumulated, so it stays
-        // small and varies with frame time.
-        float offset=Time.deltaTime*speedmul;
+        // The offset moves on each frame by the distance the speed covers in that frame.
+        offset+=Time.deltaTime*speedmul;
         rend[0].material.mainTextureOffset=new Vector2(0,-offset);
         rend[1].material.mainTextureOffset=new Vector2(0,-offset);
     }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,5 +21,18 @@ public abstract class SceneTest
         GameObject o = new GameObject(name);
         o.SetActive(false);
         return o.AddComponent<T>();
+    }
+
+    /// <summary>Fills a private [SerializeField] field, as the inspector does.</summary>
+    protected static void Set(object script, string field, object value)
+    {
+        script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
+    }
+
+    protected static GameObject Tagged(string tag, string name = "other")
+    {
+        GameObject o = new GameObject(name) { tag = tag };
+        o.AddComponent<BoxCollider>();
+        return o;
     }
 }
