@@ -86,7 +86,7 @@ static class Program
         Send("OnTriggerEnter", d.checker, "Pantograph", "WireSensor", "Brush");
         Drive(d, 0.6f);
         Print("Checker: wires active " + d.wire.Train_Wires.activeSelf + ", attached at " + d.wire.Train_Wires.transform.localPosition + ", brush isBrushUP " + d.brush.GetComponent<Animator>().GetBool("isBrushUP"));
-        Print("Tree faces the camera: " + (d.tree.transform.rotation.y != 0) + "; FPS label " + Engine.Labels.FirstOrDefault());
+        Print("Tree at " + d.tree.transform.position + " faces " + d.tree.transform.rotation * Vector3.forward + ", camera at " + d.camera.transform.position + "; FPS label " + Engine.Labels.FirstOrDefault());
 
         Send("OnTriggerEnter", d.ai.gameObject, "PlayerTrain");
         Print("Crash: isgameOver " + d.player.isgameOver + ", blast at " + GameObject.Find("WFXMR_Nuke(Clone)").transform.position + ", train at " + d.player.transform.position);

@@ -146,13 +146,13 @@ public static class Scenes
         aiTrain.transform.position = new Vector3(10, 0, 0);
         aiTrain.AddComponent<BoxCollider>();
         d.ai = aiTrain.AddComponent<AITrainScript>();
-        d.ai.path = Enumerable.Range(1, 4).Select(n => Obj("Waypoint_" + n, null).transform).ToArray();
+        d.ai.path = Enumerable.Range(1, 4).Select(n => Obj("Waypoint_" + n).transform).ToArray();
         for (int n = 0; n < 4; n++) d.ai.path[n].position = new Vector3(10, 0, 100 * (n + 1));
         d.coaches = Enumerable.Range(1, 2).Select(n => Obj("AIX_Coach_" + n).AddComponent<AI_Coach>()).ToArray();
-        foreach (AI_Coach coach in d.coaches)
+        for (int n = 0; n < 2; n++)
         {
-            coach.path = d.ai.path;
-            coach.transform.position = new Vector3(10, 0, -20 * (System.Array.IndexOf(d.coaches, coach) + 1));
+            d.coaches[n].path = d.ai.path;
+            d.coaches[n].transform.position = new Vector3(10, 0, -20 * (n + 1));
         }
         d.ai.Coach = d.coaches.Select(c => c.gameObject).ToArray();
         d.ai.Signal_Obj = Obj("AISignal");
