@@ -92,12 +92,7 @@ namespace UnityEngine
             if (value) Engine.Awake(this);
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (Component c in components)
-                if (c is T found) return found;
-            return default(T);
-        }
+        public T GetComponent<T>() { return (T)(object)GetComponentOfType(typeof(T)); }
 
         public T AddComponent<T>() where T : Component, new()
         {
