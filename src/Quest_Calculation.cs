@@ -193,7 +193,6 @@ public class Quest_Calculation : MonoBehaviour
 
 		//******************************************
 
-		progress_Min_Value[17] = T2_Horn;
 		progress_Min_Value[18] = T2_Horn;
 		progress_Min_Value[19] = T2_Horn;
 

@@ -9,6 +9,8 @@ public class QuestTests : SceneTest
     public void PanelsShowProgressAndEnableOnlyMetUnclaimedGoals()
     {
         PlayerPrefs.SetInt("TRAIN_1_Quest_Horn", 12);
+        PlayerPrefs.SetInt("TRAIN_1_Quest_Total_Coach", 4);
+        PlayerPrefs.SetInt("TRAIN_2_Quest_Horn", 9);
         PlayerPrefs.SetInt("QUEST_1_ACCEPET", 1);
         PlayerPrefs.SetInt("RANK_NUMBER", 1);
         PlayerPrefs.SetInt("RANK_TARGET", 1);
@@ -20,6 +22,7 @@ public class QuestTests : SceneTest
         Assert.Equal(new[] { true, false, false }, q.Claim_BT.Select(b => b.interactable));
         Assert.Equal("Claimed", q.Claim_BT[1].GetComponent<RawImage>().texture.name);
         Assert.Equal(new[] { 1f, 1f, 0.6f }, q.Quest_Progress_Bar.Select(b => (float)System.Math.Round(b.fillAmount, 3)));
+        Assert.Equal(new[] { 4f, 4f, 4f, 9f }, q.progress_Min_Value.Skip(15).Take(4));
         Assert.Equal("1000 2 FREE SPIN (1/2)", q.Rank_Coin_TXT.text + " " + q.Rank_Spin_TXT.text + " " + q.Rank_Target_TXT.text);
         Assert.Equal(0.5f, q.Rank_Progress_Bar.fillAmount);
         Assert.Equal("Rank_2", q.Rank_No_Raw.texture.name);
