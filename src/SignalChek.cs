@@ -39,11 +39,10 @@ public class SignalChek : MonoBehaviour
    void Update()
    {
        if(!isaitrainrunning) return;
-       // Uses fixedDeltaTime inside Update, so distance per second depends on frame rate rather
-       // than real time.
-       Xtra_AI_Train_Crossing.transform.Translate(Vector3.forward*Time.fixedDeltaTime*movingspeed);
-       // Checks this signal's own local z, not the crossing train's position.
-       if(this.transform.localPosition.z>1)
+       // Moves by this frame's deltaTime, so the distance per second follows real time.
+       Xtra_AI_Train_Crossing.transform.Translate(Vector3.forward*Time.deltaTime*movingspeed);
+       // Turns green once the crossing train has passed local z 1.
+       if(Xtra_AI_Train_Crossing.transform.localPosition.z>1)
        {
      
        this.RedLight.SetActive(false);
