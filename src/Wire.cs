@@ -41,8 +41,8 @@ public class Wire : MonoBehaviour
         // GameManager.speed scales the scroll rate, so the wires appear to move faster as the
         // train speeds up.
         speedmul=GameManager.speed;
-        // The offset moves on each frame by the distance the speed covers in that frame.
-        offset+=Time.deltaTime*speedmul;
+        // The offset moves on each frame by scrollSpeed times the distance the speed covers in that frame.
+        offset+=Time.deltaTime*speedmul*scrollSpeed;
         rend[0].material.mainTextureOffset=new Vector2(0,-offset);
         rend[1].material.mainTextureOffset=new Vector2(0,-offset);
     }

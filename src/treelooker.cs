@@ -16,9 +16,8 @@ public class Treelooker : MonoBehaviour
     {
         Debug.Log(cameraobject.name);
 
-        // Turns fully toward the camera; the Rotate after it adds the y component of the
-        // quaternion, not an angle in degrees.
+        // Turns toward the camera, then keeps only the turn around the vertical axis.
         this.transform.LookAt(cameraobject.transform);
-        this.transform.Rotate(new Vector3(0,this.transform.rotation.y,0));
+        this.transform.eulerAngles=new Vector3(0,this.transform.eulerAngles.y,0);
     }
 }

@@ -172,6 +172,19 @@ namespace UnityEngine
             rotation = worldRotation;
         }
 
+        /// <summary>The world rotation as degrees (0..360) about x, y and z, in the order Quaternion.Euler takes them.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Vector3 f = rotation * Vector3.forward, r = rotation * new Vector3(1, 0, 0), u = rotation * Vector3.up;
+                return new Vector3(Degrees(Math.Asin(Math.Clamp(-f.y, -1f, 1f))), Degrees(Math.Atan2(f.x, f.z)), Degrees(Math.Atan2(r.y, u.y)));
+            }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
+        static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
+
         public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
         public void Translate(Vector3 translation) { position = position + rotation * translation; }
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }

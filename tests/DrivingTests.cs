@@ -69,13 +69,17 @@ public class DrivingTests : SceneTest
         Scenes.Drive d = Scenes.LayDrive();
         Engine.Frame(0.1f);
         GameObject crossing = GameObject.Find("LevelCrossing");
+        d.crossingTrain.transform.position = new Vector3(0, 0, -50);
         Send(crossing, "OnTriggerEnter", d.checker);
         Engine.Frame(0.1f);
         Assert.True(d.crossingRed.activeSelf);
 
         Send(crossing, "OnTriggerEnter", d.player.gameObject);
-        Engine.Run(0.2f, 0.1f);
-        Assert.Equal(16f, d.crossingTrain.transform.position.z, 3);
+        Engine.Frame(0.1f);
+        Assert.Equal(-10f, d.crossingTrain.transform.position.z, 3);
+        Assert.True(d.crossingRed.activeSelf);
+        Engine.Frame(0.1f);
+        Assert.Equal(30f, d.crossingTrain.transform.position.z, 3);
         Assert.False(d.crossingRed.activeSelf);
         Assert.True(d.crossingGreen.activeSelf);
     }
@@ -126,8 +130,8 @@ public class DrivingTests : SceneTest
 
         Engine.Run(0.3f, 0.1f);
         Transform wires = d.wire.Train_Wires.transform;
-        Assert.Equal(-0.6f, wires.GetChild(0).GetComponent<Renderer>().material.mainTextureOffset.y, 3);
-        Assert.Equal(-0.6f, wires.GetChild(1).GetComponent<Renderer>().material.mainTextureOffset.y, 3);
+        Assert.Equal(-0.42f, wires.GetChild(0).GetComponent<Renderer>().material.mainTextureOffset.y, 3);
+        Assert.Equal(-0.42f, wires.GetChild(1).GetComponent<Renderer>().material.mainTextureOffset.y, 3);
     }
 
     [Fact]
@@ -175,11 +179,12 @@ public class DrivingTests : SceneTest
     public void TreeTurnsTowardTheCamera()
     {
         Scenes.Drive d = Scenes.LayDrive();
-        d.camera.transform.position = new Vector3(-10, 0, 0);
+        d.camera.transform.position = new Vector3(-10, 20, 0);
         Engine.Frame(0.1f);
 
-        Vector3 facing = d.tree.transform.rotation * Vector3.forward;
-        Assert.Equal(-1f, facing.z, 1);
+        Vector3 facing = d.tree.transform.rotation * Vector3.forward, up = d.tree.transform.rotation * Vector3.up;
+        Assert.Equal(-1f, facing.z, 3);
+        Assert.Equal(1f, up.y, 3);
     }
 
     [Fact]
