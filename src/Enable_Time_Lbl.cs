@@ -32,7 +32,7 @@ public class Enable_Time_Lbl : MonoBehaviour
         // E.g. 125 seconds shows as 02:05; zero or less clears the text.
         minutes = Mathf.Floor(secTimer / 60);
 
-        seconds = secTimer % 60;
+        seconds = Mathf.Floor(secTimer % 60);
 
         if (secTimer > 0)
         {
