@@ -103,7 +103,6 @@ public class AITrainScript : MonoBehaviour
             }
             else
             {
-                Quaternion rot = Quaternion.LookRotation((path[currentPoint].position - this.gameObject.transform.position));
                 this.gameObject.transform.LookAt(path[currentPoint].transform);
             }
 

@@ -36,7 +36,6 @@ public class AI_Coach : MonoBehaviour
             }
             else
             {
-                Quaternion rot = Quaternion.LookRotation((path[currentPoint].position - this.gameObject.transform.position));
                 this.gameObject.transform.LookAt(path[currentPoint].transform);
             }
 

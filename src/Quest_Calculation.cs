@@ -361,7 +361,7 @@ public class Quest_Calculation : MonoBehaviour
 		PlayerPrefs.SetInt("QUEST_NOTIFY", 0);
 
 
-		GameObject InstantEffect = Instantiate(Coin_particle_Prefeb, PART_POS1.transform.position, PART_POS1.transform.rotation) as GameObject;
+		GameObject InstantEffect = Instantiate(Coin_particle_Prefeb, PART_POS1.transform.position, PART_POS1.transform.rotation);
 		InstantEffect.transform.SetParent(PART_POS1.transform);
 		InstantEffect.transform.localScale = new Vector3(1f, 1f, 1f);
 
