@@ -17,20 +17,20 @@ public class AddingComponent : MonoBehaviour
         // With no children, only a log message is written and nothing is added.
         if(childCount>0)
         {
-       for(int childChildIndex=0;childChildIndex<childCount;childChildIndex++)
+       for(int childIndex=0;childIndex<childCount;childIndex++)
        {
-          GameObject Child=transform.GetChild(childChildIndex).gameObject;
+          GameObject Child=transform.GetChild(childIndex).gameObject;
          
           if(Child.transform.childCount>0)
           {
       int  count=Child.transform.childCount;
-        for(int childIndex=0;childIndex<count;childIndex++)
+        for(int grandchildIndex=0;grandchildIndex<count;grandchildIndex++)
             {
-            GameObject Mesh=Child.transform.GetChild(childIndex).gameObject;
+            GameObject grandchild=Child.transform.GetChild(grandchildIndex).gameObject;
        
-           if(Mesh.gameObject.GetComponent<MeshRenderer>()!=null)
+           if(grandchild.gameObject.GetComponent<MeshRenderer>()!=null)
            {
-               Mesh.AddComponent<IOClod>();
+               grandchild.AddComponent<IOClod>();
            }
             }
         

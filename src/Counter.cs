@@ -63,8 +63,8 @@ public class Counter : MonoBehaviour
             CurrentDate=System.DateTime.Now;
             // EXIT_TIME holds DateTime.ToBinary as text; a missing key gives an empty string and
             // Convert throws.
-            long TempTime = System.Convert.ToInt64(PlayerPrefs.GetString("EXIT_TIME"));
-            System.DateTime oldTime = System.DateTime.FromBinary(TempTime);
+            long exitTimeBinary = System.Convert.ToInt64(PlayerPrefs.GetString("EXIT_TIME"));
+            System.DateTime oldTime = System.DateTime.FromBinary(exitTimeBinary);
             System.TimeSpan TimePast = CurrentDate.Subtract(oldTime);
             float secTime=(float)TimePast.TotalSeconds;
             float minTime=(float)TimePast.TotalMinutes;

@@ -274,10 +274,10 @@ public class Quest_Calculation : MonoBehaviour
 				// Once the goal is met, the text shows max/max, so overshoot such as 7/5 is never
 				// displayed.
 				Quest_TXT[i].text = "" + Quest_Info_String[i] + " (" + progress_Max_Value[i] + "/" + progress_Max_Value[i] + ")";
-				string Temp = "QUEST_" + i + "_ACCEPET";
+				string acceptedKey = "QUEST_" + i + "_ACCEPET";
 				// The per-slot accepted flag is permanent, so a claimed quest keeps a disabled
 				// button with the finished image.
-				if (PlayerPrefs.GetInt(Temp) == 1)
+				if (PlayerPrefs.GetInt(acceptedKey) == 1)
 				{
 					Claim_BT[i].interactable = false;
 					Claim_BT[i].GetComponent<RawImage>().texture = finish_claim_img[1];
@@ -306,9 +306,9 @@ public class Quest_Calculation : MonoBehaviour
 		Rank_Spin_TXT.text = "" + Rank_Reward_spin[(PlayerPrefs.GetInt("RANK_NUMBER"))] + " FREE SPIN";
 		Rank_Target_TXT.text = "(" + PlayerPrefs.GetInt("RANK_TARGET") + "/" + Rank_Taget_Max[(PlayerPrefs.GetInt("RANK_NUMBER"))] + ")";
 		// For example, 3 claims against a target of 10 gives a fill of 0.3.
-		float num1 = PlayerPrefs.GetInt("RANK_TARGET");
-		float num2 = Rank_Taget_Max[(PlayerPrefs.GetInt("RANK_NUMBER"))];
-		Rank_Progress_Bar.fillAmount = (num1 / num2);
+		float rankTarget = PlayerPrefs.GetInt("RANK_TARGET");
+		float rankTargetMax = Rank_Taget_Max[(PlayerPrefs.GetInt("RANK_NUMBER"))];
+		Rank_Progress_Bar.fillAmount = (rankTarget / rankTargetMax);
 
 
 		D_Rank_No_Raw.texture = Rank_Number_img[PlayerPrefs.GetInt("RANK_NUMBER") + 1];
@@ -352,8 +352,8 @@ public class Quest_Calculation : MonoBehaviour
 	public void BT_Claim_Accept(int val)
 	{
 
-		string Temp = "QUEST_" + val + "_ACCEPET";
-		PlayerPrefs.SetInt(Temp, 1);
+		string acceptedKey = "QUEST_" + val + "_ACCEPET";
+		PlayerPrefs.SetInt(acceptedKey, 1);
 
 		PlayerPrefs.SetInt("TOTAL_XP", (PlayerPrefs.GetInt("TOTAL_XP") + Quest_Value[val]));
 		// Cleared here, and Check_EveryTime at the end sets it again if any other quest is still
@@ -365,10 +365,10 @@ public class Quest_Calculation : MonoBehaviour
 		InstantEffect.transform.SetParent(PART_POS1.transform);
 		InstantEffect.transform.localScale = new Vector3(1f, 1f, 1f);
 
-		GameObject go2 = GameObject.Find("SOUND");
-		if (go2)
+		GameObject soundObject = GameObject.Find("SOUND");
+		if (soundObject)
 		{
-			go2.GetComponent<Sound_Manager>().BT_GetReward_Sound();
+			soundObject.GetComponent<Sound_Manager>().BT_GetReward_Sound();
 		}
 
 
@@ -402,10 +402,10 @@ public class Quest_Calculation : MonoBehaviour
 	public void BT_Rank_Claim()
 	{
 
-		GameObject go2 = GameObject.Find("SOUND");
-		if (go2)
+		GameObject soundObject = GameObject.Find("SOUND");
+		if (soundObject)
 		{
-			go2.GetComponent<Sound_Manager>().BT_GetReward_Sound();
+			soundObject.GetComponent<Sound_Manager>().BT_GetReward_Sound();
 		}
 
 

@@ -218,10 +218,10 @@ public class Route_Select_Info : MonoBehaviour
 
 	void BT_Sound()
 	{
-		GameObject go2 = GameObject.Find("SOUND");
-		if (go2)
+		GameObject soundObject = GameObject.Find("SOUND");
+		if (soundObject)
 		{
-			go2.GetComponent<Sound_Manager>().BT_CLICK_Sound();
+			soundObject.GetComponent<Sound_Manager>().BT_CLICK_Sound();
 		}
 	}
 

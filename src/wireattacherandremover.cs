@@ -20,8 +20,8 @@ public class wireattacherandremover : MonoBehaviour
         rigidbodysetting();
         // The trigger box is added at runtime and resized to a thin 5 x 0.1 x 0.6 strip; the mesh
         // is hidden so only the trigger remains.
-        BoxCollider C= this.gameObject.AddComponent<BoxCollider>();
-        C.isTrigger=true;
+        BoxCollider boxCollider= this.gameObject.AddComponent<BoxCollider>();
+        boxCollider.isTrigger=true;
         _boxCollider=this.GetComponent<BoxCollider>();
         _boxCollider.size=new Vector3(5,.1f,.6f);
         this.gameObject.GetComponent<MeshRenderer>().enabled=false;
