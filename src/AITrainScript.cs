@@ -37,14 +37,14 @@ public class AITrainScript : MonoBehaviour
         if (Signal_Obj != null)
         {
             mats = Signal_Obj.GetComponent<Renderer>().materials;
-            StartCoroutine(Matirial_DELAY());
+            StartCoroutine(signalBlink());
         }
     }
     /// <summary>
     /// Alternates the signal's first material every half second between entry 0 and entry
     /// signal_index, restarting itself forever.
     /// </summary>
-    IEnumerator Matirial_DELAY()
+    IEnumerator signalBlink()
     {
         yield return new WaitForSeconds(.5f);
         // Renderer.materials returns a copy, so the array must be assigned back for the change to
@@ -55,7 +55,7 @@ public class AITrainScript : MonoBehaviour
         yield return new WaitForSeconds(.5f);
         mats[0] = Sig_NEW_Matirial[signal_index];
         Signal_Obj.GetComponent<Renderer>().materials = mats;
-        StartCoroutine(Matirial_DELAY());
+        StartCoroutine(signalBlink());
     }
     // Update is called once per frame
     void Update()
@@ -99,7 +99,7 @@ public class AITrainScript : MonoBehaviour
 
             if (Look_Obj != null)
             {
-                M_path();
+                turnTowardPoint();
             }
             else
             {
@@ -130,7 +130,7 @@ public class AITrainScript : MonoBehaviour
             greenLight.SetActive(true);
         }
     }
-    void M_path()
+    void turnTowardPoint()
     {
         Look_Obj.position = this.gameObject.transform.position;
         Look_Obj.LookAt(path[currentPoint].transform);

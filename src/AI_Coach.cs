@@ -32,7 +32,7 @@ public class AI_Coach : MonoBehaviour
             this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, path[currentPoint].position, Time.deltaTime * 35);
             if (Look_Obj != null)
             {
-                M_path();
+                turnTowardPoint();
             }
             else
             {
@@ -48,7 +48,7 @@ public class AI_Coach : MonoBehaviour
         }
 
     }
-    void M_path()
+    void turnTowardPoint()
     {
         // Look_Obj is moved onto the coach and aimed at the waypoint, and the coach eases toward
         // that rotation; turning is smoothed rather than snapped.

@@ -9,9 +9,9 @@ public class AddingComponent : MonoBehaviour
    public bool add;
     void Awake()
     {
-        if(add) LightAdder();
+        if(add) IOClodAdder();
     }
-   void LightAdder()
+   void IOClodAdder()
    {
         int childCount =this.transform.childCount;
         // With no children, only a log message is written and nothing is added.

@@ -34,11 +34,11 @@ public class SpeedChanger : MonoBehaviour
         rb.useGravity = false;
         rb.collisionDetectionMode = CollisionDetectionMode.Continuous;
     }
-    IEnumerator waitforfalsemake()
+    IEnumerator waitThenRearm()
     {
         yield return new WaitForSeconds(3);
         once = true;
-        StopCoroutine(waitforfalsemake());
+        StopCoroutine(waitThenRearm());
     }
     void OnTriggerExit(Collider other)
     {
@@ -57,7 +57,7 @@ public class SpeedChanger : MonoBehaviour
                 GameManager.speedLimit = Speed_MAX_VAL[index];
                 Debug.Log("Speed Change : " + index);
             }
-            StartCoroutine(waitforfalsemake());
+            StartCoroutine(waitThenRearm());
         }
     }
 }
